@@ -89,6 +89,7 @@ namespace DashedLines
             Point[] upperPoints;
             double angle;
             Brush brush = null;
+            Image previousImage;
             pen = null;
             firstDashPattern = null;
             upperPoints = null;
@@ -96,7 +97,13 @@ namespace DashedLines
             secondDashPattern = null;
             width = pictureBox1.Width;
             height = pictureBox1.Height;
+            previousImage = pictureBox1.Image;
             pictureBox1.Image = new Bitmap(width, height);
+            // The box no longer shows the previous bitmap, so it is released here.
+            if (previousImage != null)
+            {
+                previousImage.Dispose();
+            }
             graphics = Graphics.FromImage(pictureBox1.Image);
             brush = new SolidBrush(Color.White);
             // A new Bitmap starts transparent, so it is filled white first.
@@ -133,6 +140,9 @@ namespace DashedLines
             // second curve.
             pen.DashPattern = secondDashPattern;
             graphics.DrawLines(pen, lowerPoints);
+            pen.Dispose();
+            brush.Dispose();
+            graphics.Dispose();
         }
 
         protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
