@@ -121,12 +121,12 @@ namespace DashedLines
             {
                 // Index 0 to 1000 spans exactly one full period, 0 to 2π, so 1001 points include
                 // both ends. Index 500 gives angle π.
-                angle = (((double)index) * 2) * 3.1415926535897931 / 1000;
+                angle = index * 2 * Math.PI / 1000;
                 // X runs from 0 to width; with width 460, index 500 gives x = 230. The 0.95 factor
                 // leaves a 5% margin; height 269 gives center 134 and amplitude about 127. Screen
                 // y grows downward, so this curve dips below center first.
-                upperPoints[index] = new Point(((int)(((double)index) * ((double)width) / 1000)), ((int)(center + ((0.95 * center) * Math.Sin(angle)))));
-                lowerPoints[index] = new Point(((int)(((double)index) * ((double)width) / 1000)), ((int)(center - ((0.95 * center) * Math.Sin(angle)))));
+                upperPoints[index] = new Point((int)((double)index * width / 1000), (int)(center + 0.95 * center * Math.Sin(angle)));
+                lowerPoints[index] = new Point((int)((double)index * width / 1000), (int)(center - 0.95 * center * Math.Sin(angle)));
             }
             // Dash lengths are multiples of the pen width, so with width 3 the 8-unit dash is 24
             // pixels.
